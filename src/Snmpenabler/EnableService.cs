@@ -120,7 +120,7 @@ namespace Snmpenabler
                             obj.Dispose();
                             ObjectQuery query = new ObjectQuery("select * from Win32_Service where name ='SNMP'");
 
-                            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ad.scope, query);
+                            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ad.Scope, query);
 
                             ManagementObjectCollection collection = searcher.Get();
 
@@ -204,7 +204,7 @@ namespace Snmpenabler
                                             obj.Dispose();
                                             ObjectQuery query = new ObjectQuery("select * from Win32_Service where name ='SNMP'");
 
-                                            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ad.scope, query);
+                                            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ad.Scope, query);
 
                                             ManagementObjectCollection collection = searcher.Get();
 
@@ -229,7 +229,7 @@ namespace Snmpenabler
                                 {
                                     ObjectQuery query = new ObjectQuery("select * from Win32_Service where name ='SNMP'");
 
-                                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(ad.scope, query);
+                                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(ad.Scope, query);
 
                                     ManagementObjectCollection collection = searcher.Get();
 

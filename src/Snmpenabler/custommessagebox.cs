@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Snmpenabler
+{
+    class custommessagebox : Form
+    {
+    }
+}
