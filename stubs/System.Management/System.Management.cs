@@ -99,6 +99,7 @@ namespace System.Management
         public object InvokeMethod(string methodName, object[] args)
         {
             process.Kill();
+            process.WaitForExit();
             return 0u;
         }
     }
@@ -130,7 +131,7 @@ namespace System.Management
         {
             Process process = new Process();
             process.StartInfo.FileName = "/bin/sh";
-            process.StartInfo.Arguments = "-c \"" + ((string)inParameters["CommandLine"]).Replace("\"", "\\\"") + "\"";
+            process.StartInfo.Arguments = "-c \"exec " + ((string)inParameters["CommandLine"]).Replace("\"", "\\\"") + "\"";
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.EnvironmentVariables["COMPUTERNAME"] = scope.Server;
             process.StartInfo.EnvironmentVariables["WMI_STUB_STATE"] = ManagementScope.StateFolder();
