@@ -50,9 +50,9 @@ namespace Snmpenabler
                 Graphics formGraphics = e.Graphics;
 
                 Rectangle rectform = new Rectangle(0, 0, this.Width, this.Height);
-                LinearGradientBrush lgbform = new
-                  LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, mode);
-                formGraphics.FillRectangle(lgbform, rectform);
+                using (LinearGradientBrush lgbform = new
+                  LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, mode))
+                    formGraphics.FillRectangle(lgbform, rectform);
             }
         }
 

@@ -71,6 +71,8 @@ namespace Snmpenabler
         }
         public void computeGradientBrush()
         {
+            if (this.lgb != null) this.lgb.Dispose();
+            if (this.rlgb != null) this.rlgb.Dispose();
             this.lgb = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, lgbMode);
             this.rlgb = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), bottomColor, topColor, lgbMode);
             this.Invalidate();
@@ -137,6 +139,12 @@ namespace Snmpenabler
             set { bottomRightRound = value; }
         }
 
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            computeGradientBrush();
+        }
 
         protected override void OnMouseEnter(EventArgs e)
         {
@@ -215,13 +223,17 @@ namespace Snmpenabler
             aGraphicsPath.AddLine(SWRounded1, SWRounded);
 
             aGraphicsPath.CloseFigure();
+            Region oldRegion = this.Region;
             this.Region = new Region(aGraphicsPath);
+            if (oldRegion != null) oldRegion.Dispose();
+            aGraphicsPath.Dispose();
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
             //fill with gradient
             g.FillRegion(lgb, this.Region);
 
+            aPen.Dispose();
             aPen = new Pen(this.borderColor, (float)(2 * 1.5));
             Pen semiPen = new Pen(this.borderColor, (float)(2 * 0.5));
 
@@ -249,13 +261,17 @@ namespace Snmpenabler
 
             SizeF textSize = g.MeasureString(this.Text, this.Font);
 
-            g.DrawString(this.Text, boldFont, new SolidBrush(this.ForeColor), width / 2 - (textSize.Width / 2), height / 2 - (textSize.Height / 2));
+            using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                g.DrawString(this.Text, boldFont, textBrush, width / 2 - (textSize.Width / 2), height / 2 - (textSize.Height / 2));
+            aPen.Dispose();
+            semiPen.Dispose();
 
             if (this.Focused)
             {
                 Pen focusedPen = new Pen(Color.DarkSlateGray, 1);
                 Rectangle focusRectangle = new Rectangle(1, 1, this.Size.Width - 2, this.Size.Height - 2);
                 pevent.Graphics.DrawRectangle(focusedPen, focusRectangle);
+                focusedPen.Dispose();
             }
         }
     }

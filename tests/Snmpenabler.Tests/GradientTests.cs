@@ -25,6 +25,16 @@ namespace Snmpenabler.Tests
             Assert.Equal(Color.Blue, button.BottomColor);
         }
 
+        [Fact]
+        public void ButtonGradientSpansTheButtonAfterAResize()
+        {
+            GradientButton button = new GradientButton { TopColor = Color.Red, BottomColor = Color.Blue, Size = new Size(200, 40) };
+            Bitmap bitmap = new Bitmap(200, 40);
+            button.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 40));
+            AssertNear(Color.Red, bitmap.GetPixel(5, 20));
+            AssertNear(Color.Blue, bitmap.GetPixel(194, 20));
+        }
+
         static void AssertNear(Color expected, Color actual)
         {
             Assert.True(System.Math.Abs(expected.R - actual.R) + System.Math.Abs(expected.G - actual.G) + System.Math.Abs(expected.B - actual.B) < 30,
