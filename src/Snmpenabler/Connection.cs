@@ -8,7 +8,7 @@ namespace Snmpenabler
     class Connection
     {
         public AddData ad = null;
-        public AddData adata = null;
+        public AddData credentials = null;
         public delegate void DataGridViewUpdata(AddData ad);
         public event DataGridViewUpdata datagridviewupdate = null;
 
@@ -36,13 +36,13 @@ namespace Snmpenabler
             {
                 if (String.Compare(System.Windows.Forms.SystemInformation.ComputerName, ad.ServerName, true) != 0 && String.Compare("localhost", ad.ServerName, true) != 0)
                 {
-                    options.Username = adata.UserName;
-                    options.Password = adata.Password;
+                    options.Username = credentials.UserName;
+                    options.Password = credentials.Password;
                     options.Timeout = ManagementOptions.InfiniteTimeout;
-                    if (adata.DomainName == null)
+                    if (credentials.DomainName == null)
                         options.Authority = null;
                     else
-                        options.Authority = "NTLMDomain:" + adata.DomainName;
+                        options.Authority = "NTLMDomain:" + credentials.DomainName;
 
                     scope = new ManagementScope("\\\\" + ad.ServerName + "\\root\\cimv2", options);
 

@@ -33,7 +33,7 @@ namespace Snmpenabler
             }
         }
 
-        public string arguments = "dism /online /enable-feature /featurename:SNMP";
+        public string commandLine = "dism /online /enable-feature /featurename:SNMP";
         public ManualResetEvent mre = new ManualResetEvent(false);
 
         public EnableService()
@@ -58,7 +58,7 @@ namespace Snmpenabler
                 {
                     using (ManagementBaseObject inParams = processClass.GetMethodParameters("Create"))
                     {
-                        inParams["CommandLine"] = arguments;
+                        inParams["CommandLine"] = commandLine;
 
                         try
                         {
@@ -136,7 +136,7 @@ namespace Snmpenabler
                                 ad.ExportData = "Timeout error : SNMP installation failed.";
 								 statusHandler(ad);
                             }
-                            Console.WriteLine("process " + arguments+ " timed out and was killed on");
+                            Console.WriteLine("process " + commandLine+ " timed out and was killed on");
 
                         }
                     }
@@ -149,7 +149,7 @@ namespace Snmpenabler
                         ad.StatusUpdate = "Service not started";
                         ad.ExportData = "Interrupt error : SNMP installation failed.";
 						 statusHandler(ad);
-                        Console.WriteLine("process " + arguments + " exited with exit code" + ExitCode);
+                        Console.WriteLine("process " + commandLine + " exited with exit code" + ExitCode);
                     }
                     else
                     {
@@ -220,7 +220,7 @@ namespace Snmpenabler
                                                 ad.ExportData = "Timeout error : SNMP installation failed.";
 												 statusHandler(ad);
                                             }
-                                            Console.WriteLine("process " + arguments + " timed out and was killed on");
+                                            Console.WriteLine("process " + commandLine + " timed out and was killed on");
 
                                         }
                                     }
@@ -246,7 +246,7 @@ namespace Snmpenabler
 										 statusHandler(ad);
 
                                     }
-                                    Console.WriteLine("process " + arguments + " timed out and was killed on");
+                                    Console.WriteLine("process " + commandLine + " timed out and was killed on");
                                 }
                                 }
                             }

@@ -26,16 +26,16 @@ namespace Snmpenabler
 
         private void connectButton_Click(object sender, EventArgs e)
         {
-            AddData adata = new AddData();
-            adata.UserName = userNameTextBox.Text;
-            adata.Password = passwordTextBox.Text;
-            adata.DomainName = domainTextBox.Text == "" ? null : domainTextBox.Text;
+            AddData credentials = new AddData();
+            credentials.UserName = userNameTextBox.Text;
+            credentials.Password = passwordTextBox.Text;
+            credentials.DomainName = domainTextBox.Text == "" ? null : domainTextBox.Text;
 
             foreach (AddData ad in servers)
             {
                 Connection connection = new Connection();
                 connection.ad = ad;
-                connection.adata = adata;
+                connection.credentials = credentials;
                 connection.datagridviewupdate += updateRow;
                 ThreadPool.QueueUserWorkItem(delegate { connection.connecttoserver(); });
             }

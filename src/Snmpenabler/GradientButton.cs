@@ -26,7 +26,7 @@ namespace Snmpenabler
         short bottomLeftCircleRadius = 10;
         short bottomRightCircleRadius = 10;
 
-        Font boldFont;
+        Font textFont;
 
 
         public GradientButton()
@@ -35,7 +35,7 @@ namespace Snmpenabler
             this.bottomColor = this.BackColor;
             computeGradientBrush();
             this.borderColor = this.ForeColor;
-            this.boldFont = new Font(this.Font, FontStyle.Regular);
+            this.textFont = new Font(this.Font, FontStyle.Regular);
         }
 
         public Color TopColor
@@ -193,24 +193,24 @@ namespace Snmpenabler
 
 
             GraphicsPath aGraphicsPath = new GraphicsPath();
-            Point SWRounded = new Point(0, topLeftCircleRadius - 1);
+            Point NWRounded1 = new Point(0, topLeftCircleRadius - 1);
             Point SWRounded1 = new Point(0, height - bottomLeftCircleRadius);
             Point SWRounded2 = new Point(bottomLeftCircleRadius, height);
             Point SERounded1 = new Point(width - bottomRightCircleRadius, height);
             Point SERounded2 = new Point(width, height - bottomRightCircleRadius);
-            Point NERounded = new Point(width, topRightCircleRadius);
-            Point NERounded3 = new Point(width - topRightCircleRadius, 0);
-            Point NORounded = new Point(topLeftCircleRadius, 0);
+            Point NERounded2 = new Point(width, topRightCircleRadius);
+            Point NERounded1 = new Point(width - topRightCircleRadius, 0);
+            Point NWRounded2 = new Point(topLeftCircleRadius, 0);
 
             if (this.topLeftCircleRadius > 0)
                 aGraphicsPath.AddArc(NWCorner, 180, 90);
 
-            aGraphicsPath.AddLine(NORounded, NERounded3);
+            aGraphicsPath.AddLine(NWRounded2, NERounded1);
 
             if (this.topRightCircleRadius > 0)
                 aGraphicsPath.AddArc(NECorner, 270, 90);
 
-            aGraphicsPath.AddLine(NERounded, SERounded2);
+            aGraphicsPath.AddLine(NERounded2, SERounded2);
 
             if (this.bottomRightCircleRadius > 0)
                 aGraphicsPath.AddArc(SECorner, 360, 90);
@@ -220,7 +220,7 @@ namespace Snmpenabler
             if (this.bottomLeftCircleRadius > 0)
                 aGraphicsPath.AddArc(SWCorner, 90, 90);
 
-            aGraphicsPath.AddLine(SWRounded1, SWRounded);
+            aGraphicsPath.AddLine(SWRounded1, NWRounded1);
 
             aGraphicsPath.CloseFigure();
             Region oldRegion = this.Region;
@@ -242,12 +242,12 @@ namespace Snmpenabler
             if (this.topLeftCircleRadius > 0)
                 g.DrawArc(aPen, NWCorner, 180, 90);
 
-            g.DrawLine(semiPen, NORounded, new Point(NERounded3.X - 1, NERounded3.Y));
+            g.DrawLine(semiPen, NWRounded2, new Point(NERounded1.X - 1, NERounded1.Y));
 
             if (this.topRightCircleRadius > 0)
                 g.DrawArc(aPen, NECorner, 270, 90);
 
-            g.DrawLine(semiPen, new Point(NERounded.X - 1, NERounded.Y), new Point(SERounded2.X - 1, SERounded2.Y));
+            g.DrawLine(semiPen, new Point(NERounded2.X - 1, NERounded2.Y), new Point(SERounded2.X - 1, SERounded2.Y));
 
             if (this.bottomRightCircleRadius > 0)
                 g.DrawArc(aPen, SECorner, 360, 90);
@@ -257,12 +257,12 @@ namespace Snmpenabler
             if (bottomLeftCircleRadius > 0)
                 g.DrawArc(aPen, SWCorner, 90, 90);
 
-            g.DrawLine(semiPen, SWRounded1, SWRounded);
+            g.DrawLine(semiPen, SWRounded1, NWRounded1);
 
             SizeF textSize = g.MeasureString(this.Text, this.Font);
 
             using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
-                g.DrawString(this.Text, boldFont, textBrush, width / 2 - (textSize.Width / 2), height / 2 - (textSize.Height / 2));
+                g.DrawString(this.Text, textFont, textBrush, width / 2 - (textSize.Width / 2), height / 2 - (textSize.Height / 2));
             aPen.Dispose();
             semiPen.Dispose();
 

@@ -13,7 +13,7 @@ namespace Snmpenabler.Tests
             Connection connection = new Connection();
             connection.ad = new AddData();
             connection.ad.ServerName = server;
-            connection.adata = credentials;
+            connection.credentials = credentials;
             connection.datagridviewupdate += ad => Assert.Equal("Connected", ad.ConnectionUpdate);
             connection.connecttoserver();
             return connection.ad;
@@ -32,7 +32,7 @@ namespace Snmpenabler.Tests
         public void DismFailureIsAnInterruptError()
         {
             Wait.FreshServers();
-            EnableService service = new EnableService { timevalue = 30, arguments = "dism /online /enable-feature" };
+            EnableService service = new EnableService { timevalue = 30, commandLine = "dism /online /enable-feature" };
             AddData reported = Enable(service, Connected("localhost"));
             Assert.Equal("Service not started", reported.StatusUpdate);
             Assert.Equal("Interrupt error : SNMP installation failed.", reported.ExportData);
@@ -42,7 +42,7 @@ namespace Snmpenabler.Tests
         public void TimeoutKillsTheCommandThenLooksForTheService()
         {
             Wait.FreshServers();
-            EnableService service = new EnableService { timevalue = 1, arguments = "sleep 30" };
+            EnableService service = new EnableService { timevalue = 1, commandLine = "sleep 30" };
             AddData reported = Enable(service, Connected("localhost"));
             Assert.Throws<ArgumentException>(() => Process.GetProcessById((int)service.ProcessId));
             Assert.Equal("Service not started", reported.StatusUpdate);
@@ -50,7 +50,7 @@ namespace Snmpenabler.Tests
 
             AddData installed = Connected("127.0.0.2");
             Enable(new EnableService { timevalue = 30 }, installed);
-            reported = Enable(new EnableService { timevalue = 1, arguments = "sleep 30" }, installed);
+            reported = Enable(new EnableService { timevalue = 1, commandLine = "sleep 30" }, installed);
             Assert.Equal("Service started", reported.StatusUpdate);
             Assert.Equal("SNMP service is installed and started.", reported.ExportData);
         }
