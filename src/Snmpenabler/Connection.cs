@@ -62,9 +62,8 @@ namespace Snmpenabler
                 }
                 catch(Exception e)
                 {
-                    string[] word= null;
-                    word = e.Message.ToString().Split('.');
-                    Console.WriteLine("Error1: Inside Connection class {0}", word[0].ToString());
+                    string[] word = e.Message.Split('.');
+                    Console.WriteLine("Error1: Inside Connection class {0}", word[0]);
                     if (word[0].Equals("Value does not fall within the expected range"))
                     {
                         ad.ConnectionUpdate = "Not connected";
@@ -74,7 +73,7 @@ namespace Snmpenabler
                     else
                     {
                         ad.ConnectionUpdate = "Not connected";
-                        ad.ExportData = word[0].ToString();
+                        ad.ExportData = word[0];
                         datagridviewupdate(ad);
                     }
                 }
@@ -82,9 +81,8 @@ namespace Snmpenabler
             }
             catch (Exception e)
             {
-                string[] word;
-                word = e.Message.ToString().Split('.');
-                Console.WriteLine("Error2: Inside Connection class {0}", word[0].ToString());
+                string[] word = e.Message.Split('.');
+                Console.WriteLine("Error2: Inside Connection class {0}", word[0]);
             }
         }
 

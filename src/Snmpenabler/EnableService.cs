@@ -78,9 +78,8 @@ namespace Snmpenabler
                             }
 
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            string[] msg = ex.Message.ToString().Split('.');
                             ad.StatusUpdate = "Service not started";
                             ad.ExportData = "Error while installing SNMP service.";
                             statusHandler(ad);
@@ -175,14 +174,13 @@ namespace Snmpenabler
                         if (processCollection.Count == 0)
                         {
 
-                            string[] msg = ex.Message.ToString().Split('.');
+                            string[] msg = ex.Message.Split('.');
                             ad.StatusUpdate = "Service not started";
-                            ad.ExportData = msg[0].ToString();
+                            ad.ExportData = msg[0];
                              statusHandler(ad);
                         }
                         else
                         {
-                            string[] msg = ex.Message.ToString().Split('.');
                             Console.WriteLine("Inside form1 ExecuteRemoteProcessWmi call method:  {0} ", ex.Message);
                             Console.WriteLine("+++++Fail time : {0}",(timevalue*1000-30000));
                             Thread.Sleep(Math.Max(0, timevalue*1000-30000));
@@ -257,9 +255,9 @@ namespace Snmpenabler
                 else
                 {
 
-                    string[] msg = ex.Message.ToString().Split('.');
+                    string[] msg = ex.Message.Split('.');
                     ad.StatusUpdate = "Service not started";
-                    ad.ExportData = msg[0].ToString();
+                    ad.ExportData = msg[0];
                     statusHandler(ad);
                     return;
                 }

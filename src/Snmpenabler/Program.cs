@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using System.Reflection;
 
 namespace Snmpenabler
 {
@@ -14,7 +13,6 @@ namespace Snmpenabler
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            var entryAssembly = Assembly.GetExecutingAssembly();
 
             using (Mutex mutex = new Mutex(false, "Global\\" + Program.GUID))
             {
